@@ -954,7 +954,7 @@ namespace CSharpSamples
 				btn_call.Enabled=true;
 				btn_settime.Enabled=true;
 				MessageBox.Show("Connect OK");
-				txt_smsc.Text=axSmsControl1.GetParameter(TorsaVan.GetParameterList.noSMSC);
+				txt_smsc.Text=axSmsControl1.GetParameter(TorsaVan.GetParameterList.g_CenterNumber);
 				axSmsControl1.SMSC=txt_smsc.Text;
 			}
 			else
@@ -970,7 +970,7 @@ namespace CSharpSamples
 				
 			string rst;
 			rst="Message id:"+e.sms.id+",customtag:"+e.sms.CustomTag+",phone:"+e.sms.Phone+",text:"+e.sms.Text+",send result:";
-			if(e.sms.status==TorsaVan.SendStatus.failed)
+			if(e.sms.status==TorsaVan.SendStatus.Fail)
 				rst=rst+"Fail";
 			else
 				rst=rst+"Success";
