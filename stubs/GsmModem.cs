@@ -88,6 +88,11 @@ namespace Stubs
 			}
 		}
 
+		public bool Ringing
+		{
+			get { return this.ringTimer != null; }
+		}
+
 		private bool Locked
 		{
 			get { return this.pin != null && !this.unlocked; }

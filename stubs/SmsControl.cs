@@ -639,7 +639,7 @@ namespace Stubs
 				{
 					if(this.LogSize > 0 && File.Exists(path) && new FileInfo(path).Length >= this.LogSize)
 						File.Delete(path);
-					File.AppendAllText(path, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + kind + " " + text + Environment.NewLine);
+					File.AppendAllText(path, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + kind + " " + text.Replace("\r\n", " ") + Environment.NewLine);
 				}
 				catch(IOException)
 				{

@@ -9,56 +9,8 @@ using Xunit;
 
 namespace TorsaVan.Tests
 {
-	// AxSmsControl made and initialised as frmSMSDEMO does it, against a modem stand-in of its own.
-	public class ControlTests : IDisposable
+	public class ControlTests : ModemTest
 	{
-		private static int lastPort = 40;
-		private readonly short port = (short)Interlocked.Increment(ref lastPort);
-		private readonly GsmModem modem;
-		private readonly AxSmsControl control = new AxSmsControl();
-		private readonly BlockingCollection<string> errors = new BlockingCollection<string>();
-
-		public ControlTests()
-		{
-			this.modem = new GsmModem(this.port, "1234");
-			this.modem.Start();
-			((ISupportInitialize)this.control).BeginInit();
-			((ISupportInitialize)this.control).EndInit();
-			this.control.Port = this.port;
-			this.control.TimeOut = 5;
-			this.control.OnError += (sender, e) => this.errors.Add(e.errorNumber + "," + e.errorDescription);
-			// No message loop here: events come on the control's threads.
-			SynchronizationContext.SetSynchronizationContext(null);
-		}
-
-		public void Dispose()
-		{
-			this.control.DisConnect();
-			this.control.Dispose();
-			this.modem.Stop();
-		}
-
-		private void Connect()
-		{
-			this.control.EnableCheckPIN = true;
-			this.control.PIN = "1234";
-			Assert.Equal("OK", this.control.Connect());
-		}
-
-		private static T Next<T>(BlockingCollection<T> events)
-		{
-			T item;
-			Assert.True(events.TryTake(out item, 10000), "no event came");
-			return item;
-		}
-
-		private static void Eventually(Func<bool> condition)
-		{
-			for(int i = 0; i < 100 && !condition(); i++)
-				Thread.Sleep(100);
-			Assert.True(condition());
-		}
-
 		[Fact]
 		public void ConnectsAndDisconnects()
 		{
