@@ -1,10 +1,4 @@
-using System;
-using System.Collections.Concurrent;
-using System.ComponentModel;
-using System.IO;
-using System.Threading;
 using AxTorsaVan;
-using Stubs;
 using Xunit;
 
 namespace TorsaVan.Tests

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.ComponentModel;
-using System.IO;
 using System.Threading;
 using AxTorsaVan;
 using Stubs;
