@@ -105,6 +105,7 @@ namespace Stubs
 			}
 			catch(SocketException)
 			{
+				client.Close();
 				return this.Refuse("no modem on COM" + this.Port);
 			}
 			this.context = SynchronizationContext.Current;
