@@ -124,7 +124,8 @@ namespace Stubs
 				}
 				this.storage[i] = new string[] { "REC UNREAD", from, this.Clock(), text };
 				Console.WriteLine("message from {0} stored at {1}: {2}", from, i + 1, text);
-				if(this.cnmi.Split(',').Length > 1 && this.cnmi.Split(',')[1] != "0")
+				string[] mode = this.cnmi.Split(',');
+				if(mode.Length > 1 && mode[1] != "0")
 					this.Write("+CMTI: \"SM\"," + (i + 1));
 			}
 		}

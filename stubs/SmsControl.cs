@@ -193,13 +193,10 @@ namespace Stubs
 				int b;
 				while((b = input.ReadByte()) >= 0)
 				{
-					if(b != '\r' && b != '\n')
-						buffer.Append((char)b);
-					if(buffer.ToString() == "> ")
-						lines.Add(">");
-					else if(b == '\r' || b == '\n')
+					if(b == '\r' || b == '\n')
 					{
 						string line = buffer.ToString().Trim();
+						buffer.Length = 0;
 						if(line == "NO CARRIER")
 							this.inCall = false;
 						if(unsolicited.IsMatch(line))
@@ -207,9 +204,11 @@ namespace Stubs
 						else if(line.Length > 0)
 							lines.Add(line);
 					}
-					else
-						continue;
-					buffer.Length = 0;
+					else if(buffer.Append((char)b).ToString() == "> ")
+					{
+						lines.Add(">");
+						buffer.Length = 0;
+					}
 				}
 			}
 			catch(Exception)
