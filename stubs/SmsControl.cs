@@ -145,7 +145,7 @@ namespace Stubs
 			if(string.IsNullOrEmpty(command))
 				return null;
 			string reply = this.Exchange(command, null);
-			return reply != null && IsOk(reply) ? null : this.lastErrorDescription;
+			return IsOk(reply) ? null : this.lastErrorDescription;
 		}
 
 		private string Refuse(string reason)
@@ -302,9 +302,10 @@ namespace Stubs
 			}
 		}
 
+		// A reply that ended in OK; a missing one (null) did not.
 		private static bool IsOk(string reply)
 		{
-			return reply.EndsWith("OK");
+			return reply != null && reply.EndsWith("OK");
 		}
 
 		// A command's reply, or what went wrong.
@@ -449,7 +450,7 @@ namespace Stubs
 						this.Log(EVENT_TYPE.EVENT_WARNING, "retrying part " + (i + 1) + " to " + item.Phone);
 					string validity = string.IsNullOrEmpty(this.SmsValidity) ? "167" : this.SmsValidity;
 					string reply = this.Exchange("AT+CSMP=" + firstOctet + "," + validity + ",0," + dcs, null);
-					sent = reply != null && IsOk(reply) && (reply = this.Exchange("AT+CMGS=\"" + item.Phone + "\"", parts[i])) != null && IsOk(reply);
+					sent = IsOk(reply) && IsOk(this.Exchange("AT+CMGS=\"" + item.Phone + "\"", parts[i]));
 				}
 				if(!work.IsAddingCompleted)
 					Interlocked.Add(ref this.queued, sent ? -1 : i - parts.Count);
@@ -469,13 +470,13 @@ namespace Stubs
 		public cSmsItemS ReadAllSMS(readSmsMode readmode)
 		{
 			string reply = this.Exchange("AT+CMGL=\"" + readmode + "\"", null);
-			return reply != null && IsOk(reply) ? new SmsItems(this.Items(reply, null)) : null;
+			return IsOk(reply) ? new SmsItems(this.Items(reply, null)) : null;
 		}
 
 		public cSmsItem ReadOneSMS(short smsIndex)
 		{
 			string reply = this.Exchange("AT+CMGR=" + smsIndex, null);
-			List<cSmsItem> items = reply != null && IsOk(reply) ? this.Items(reply, smsIndex.ToString()) : null;
+			List<cSmsItem> items = IsOk(reply) ? this.Items(reply, smsIndex.ToString()) : null;
 			return items != null && items.Count > 0 ? items[0] : null;
 		}
 
@@ -500,7 +501,7 @@ namespace Stubs
 		public bool DeleteSMS(short smsIndex)
 		{
 			string reply = this.Exchange("AT+CMGD=" + smsIndex, null);
-			return reply != null && IsOk(reply);
+			return IsOk(reply);
 		}
 
 		public string DailCall(string Phone)
@@ -551,7 +552,7 @@ namespace Stubs
 		public string GetParameter(GetParameterList ParameterName)
 		{
 			string reply = this.Exchange(queries[(int)ParameterName], null);
-			if(reply == null || !IsOk(reply) || reply == "OK")
+			if(!IsOk(reply) || reply == "OK")
 				return "";
 			string value = Regex.Replace(reply.Split('\r')[0], "^\\+\\w+: *", "");
 			Match quoted = Regex.Match(value, "\"([^\"]*)\"");
