@@ -64,10 +64,8 @@ namespace TorsaVan
 	{
 		private void Init()
 		{
-			UCOMIConnectionPoint tmp = null;
 			Guid g = new Guid(new byte[] {18, 44, 41, 117, 69, 28, 218, 69, 180, 102, 31, 32, 94, 148, 28, 173});
-			m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-			m_ConnectionPoint = (UCOMIConnectionPoint)tmp;		
+			m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
