@@ -936,13 +936,12 @@ namespace CSharpSamples
 			axSmsControl1.Settings=txt_settings.Text;
 			axSmsControl1.LicenseTo="ERROR";
 			axSmsControl1.LicenseCode="ERROR";
-			axSmsControl1.EncodeType=(short)Convert.ToInt16(cmb_encode.SelectedIndex);
+			axSmsControl1.EncodeType=Convert.ToInt16(cmb_encode.SelectedIndex);
 			axSmsControl1.TimeOut=Int16.Parse(txt_timeout.Text);
 			axSmsControl1.SendRetry=Int16.Parse(txt_sendretry.Text);
 			axSmsControl1.CommandDelay=Int16.Parse(txt_commanddelay.Text);
-			string isSucc="";
-			isSucc = axSmsControl1.Connect();
-			if(isSucc=="OK")
+			string connectResult = axSmsControl1.Connect();
+			if(connectResult=="OK")
 			{
 				btn_connect.Enabled=false;
 				btn_disconnect.Enabled=true;
@@ -959,7 +958,7 @@ namespace CSharpSamples
 			}
 			else
 			{
-				MessageBox.Show("Connect Error:"+isSucc);
+				MessageBox.Show("Connect Error:"+connectResult);
 				return;
 			}
 
@@ -1007,7 +1006,7 @@ namespace CSharpSamples
 		private void btn_disconnect_Click(object sender, System.EventArgs e)
 		{
 			TorsaVan.cSplitItemS queue;
-			DialogResult isOk;
+			DialogResult answer;
 			queue=axSmsControl1.GetNowQueue();
 			if(queue==null)
 			{
@@ -1015,8 +1014,8 @@ namespace CSharpSamples
 			}
 			else if(queue.count>0)
 			{
-				isOk = MessageBox.Show("System Remain "+queue.count+" Messages Not Send Out,Do you Really Disconnect Modem?","DisConnect Notice",MessageBoxButtons.OKCancel);
-				if(isOk==DialogResult.Cancel)
+				answer = MessageBox.Show("System Remain "+queue.count+" Messages Not Send Out,Do you Really Disconnect Modem?","DisConnect Notice",MessageBoxButtons.OKCancel);
+				if(answer==DialogResult.Cancel)
 					return;
 			}
 
@@ -1088,7 +1087,7 @@ namespace CSharpSamples
 
 		private void chk_autoreject_CheckedChanged(object sender, System.EventArgs e)
 		{
-			axSmsControl1.AutoRejectInCall=(bool)chk_autoreject.Checked;
+			axSmsControl1.AutoRejectInCall=chk_autoreject.Checked;
 		}
 
 		private void btn_settime_Click(object sender, System.EventArgs e)
